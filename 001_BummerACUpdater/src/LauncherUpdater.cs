@@ -8,8 +8,9 @@ namespace BummerAC.Updater
     public class LauncherUpdater
     {
         private const string CurrentVersion = "1.0.0";
-        private const string VersionCheckUrl = "https://updates.example/launcher/version.txt";
-        private const string DownloadUrl = "https://updates.example/launcher/BummerLauncher.exe";
+        private static readonly string BaseUrl = Environment.GetEnvironmentVariable("BUMMERAC_UPDATE_URL") ?? "https://updates.example/launcher/";
+        private static readonly string VersionCheckUrl = BaseUrl + "version.txt";
+        private static readonly string DownloadUrl = BaseUrl + "BummerLauncher.exe";
 
         public async Task CheckAndUpdateLauncherAsync()
         {
