@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
 # Builds BummerAC and runs its launcher update against python3's http.server on 127.0.0.1.
 cd "$(dirname "$0")/.."
-dotnet build 002_BummerAC -nologo -v q || exit 1
-OUT=002_BummerAC/bin/Debug/net10.0
+dotnet build BummerAC -nologo -v q || exit 1
+OUT=BummerAC/bin/Debug/net10.0
 SRV=$(mktemp -d)
 PORT=18765
 pass=0
