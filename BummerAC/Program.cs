@@ -9,8 +9,7 @@ namespace BummerAC
         {
             if(args.Length == 2)
             {
-                var x = new Guid();
-                x = Guid.NewGuid();
+                var x = Guid.NewGuid();
                 string y = Guid.NewGuid().ToString().ToLower();
             }
 
